@@ -106,6 +106,28 @@ namespace PriveDex.BusinessLogic
                 return null;
             }
         }
+
+        /// <summary>
+        /// Retrieve Proxy Details from file system
+        /// </summary>
+        public ProxyDetails RetriveProxyDetails()
+        {
+            try
+            {
+                // Returns null when no proxy file exists, so requests go out directly.
+                var localProxyDetails = Globals.AppDataFilePath + "proxyDetails.json";
+                if (System.IO.File.Exists(localProxyDetails))
+                {
+                    return JsonConvert.DeserializeObject<ProxyDetails>(System.IO.File.ReadAllText(localProxyDetails));
+                }
+                return null;
+            }
+            catch (Exception ex)
+            {
+                Debug.DebugMessage(2, "Error in Retrive Proxy Details " + ex.Message);
+                return null;
+            }
+        }
                
     }    
 }

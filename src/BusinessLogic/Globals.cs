@@ -56,6 +56,7 @@ namespace PriveDex.BusinessLogic
                 // append file names directly.
                 AppDataFilePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\PriveDex\";
                 if (!Directory.Exists(AppDataFilePath)) Directory.CreateDirectory(AppDataFilePath);
+                ProxyDetailsObj = new CCJsonConfig().RetriveProxyDetails();
             }
             catch (Exception ex)
             {

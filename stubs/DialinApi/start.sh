@@ -6,8 +6,9 @@ set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 name=api.dialin-service.example
 certs=$(mktemp -d)
+# Each CA gets a name of its own: Mono would take an earlier CA of the same name as the issuer.
 
-openssl req -x509 -newkey rsa:2048 -nodes -days 2 -subj "/CN=PriveDex test CA" \
+openssl req -x509 -newkey rsa:2048 -nodes -days 2 -subj "/CN=PriveDex test CA $(date +%s%N)" \
     -keyout "$certs/ca.key" -out "$certs/ca.crt" 2>/dev/null
 openssl req -newkey rsa:2048 -nodes -subj "/CN=$name" \
     -keyout "$certs/server.key" -out "$certs/server.csr" 2>/dev/null

@@ -33,7 +33,8 @@ namespace OutlookHost
 
         private static int Slots(Type type)
         {
-            // IUnknown and any interface other than Outlook's have no more than IUnknown's three.
+            // IUnknown, and any other interface that is not Outlook's, gets only IUnknown's three
+            // slots: the add-in calls nothing else through them.
             if (type == null)
                 return 3;
             return 7 + type.GetMethods().Length + type.GetInterfaces().Sum(i => i.GetMethods().Length);

@@ -34,7 +34,7 @@ namespace PriveDex.Tests
 
             Application = new OutlookApplication("16.0");
             Module = (AddinModule)Program.Connect(typeof(AddinModule), Application);
-            SettingsOpenedAtStart = System.Windows.Forms.Application.OpenForms["frmUserSettings"] != null;
+            SettingsOpenedAtStart = Form<Form>("frmUserSettings") != null;
             TimerStartedAtStart = Component<System.Windows.Forms.Timer>().Enabled;
             Explorer = new ExplorerForm(Application);
             Explorer.Show();

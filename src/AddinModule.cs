@@ -312,6 +312,10 @@ namespace PriveDex
                     else if (mailItem != null)
                     {
                         mailItem.Subject = CallManager.GetCallSubjectJSON();
+                        // An HTML mail gets the text in its HTML, so its formatting stays.
+                        if (mailItem.BodyFormat == OlBodyFormat.olFormatHTML)
+                            mailItem.HTMLBody = InsertAboveHtmlBody(GetContentNationalFromJSON(), mailItem.HTMLBody);
+                        else
                             mailItem.Body = GetContentNationalFromJSON() + Environment.NewLine + mailItem.Body;
                     }
                 }
@@ -371,7 +375,10 @@ namespace PriveDex
                     else if (mailItem != null)
                     {
                             mailItem.Subject = CallManager.GetCallSubjectJSON();
-                            mailItem.Body = GetContentInternationalFromJSON() + Environment.NewLine + mailItem.Body;
+                            if (mailItem.BodyFormat == OlBodyFormat.olFormatHTML)
+                                mailItem.HTMLBody = InsertAboveHtmlBody(GetContentInternationalFromJSON(), mailItem.HTMLBody);
+                            else
+                                mailItem.Body = GetContentInternationalFromJSON() + Environment.NewLine + mailItem.Body;
                     }
                 }
                
@@ -390,6 +397,16 @@ namespace PriveDex
                     Marshal.ReleaseComObject(currentDialInspector);
                 GC.Collect();
             }
+        }
+
+        /// <summary>
+        /// Puts the text, with its line breaks, right after the opening body tag of the HTML.
+        /// </summary>
+        private static string InsertAboveHtmlBody(string text, string html)
+        {
+            int body = html.IndexOf("<body", StringComparison.OrdinalIgnoreCase);
+            int start = body < 0 ? 0 : html.IndexOf('>', body) + 1;
+            return html.Insert(start, System.Net.WebUtility.HtmlEncode(text + Environment.NewLine).Replace(Environment.NewLine, "<br>"));
         }
 
         private void adxRibBtnSettings_OnClick(object sender, IRibbonControl control, bool pressed)

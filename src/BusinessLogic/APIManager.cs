@@ -29,9 +29,9 @@ namespace PriveDex.BusinessLogic
                 var inputEmail = string.Empty;
                 inputEmail = email;
 
-                // Country and email go into the path unescaped, so a value containing "/" or "?"
-                // changes which resource is requested.
-                var url = "https://api.dialin-service.example/pin/" + country + "/" + inputEmail;
+                // The email is escaped, so a "/" or "?" in it stays part of the address. The country
+                // comes from the branding file.
+                var url = "https://api.dialin-service.example/pin/" + country + "/" + Uri.EscapeDataString(inputEmail);
 
                 var webResult = new WebAccess().WebRequestGet(url);
 
@@ -63,14 +63,20 @@ namespace PriveDex.BusinessLogic
                         var contentNational = GetNationalCallTextFromAPI(pin, country);
                         var contentInternational = GetInternationalCallTextFromAPI(pin, country);
 
+                        // A null text means its request failed, and nothing is saved.
+                        if (contentNational == null || contentInternational == null)
+                        {
+                            apiResponse.labelColor = System.Drawing.Color.Red;
+                            apiResponse.message = "Error! Please contact helpdesk";
+                            return apiResponse;
+                        }
+
                         UserSettings _userSettings = new UserSettings();
                         _userSettings.email = inputEmail;
                         _userSettings.pin = pin;
                         _userSettings.contentNational = contentNational;
                         _userSettings.contentInternational = contentInternational;
 
-                        // Settings are saved even when a call text came back empty, so an empty
-                        // text can overwrite one saved earlier.
                         objCCJsonConfig.SaveUserSettings(_userSettings);
 
                         apiResponse.labelColor = System.Drawing.Color.Green;
@@ -119,14 +125,14 @@ namespace PriveDex.BusinessLogic
         /// <param name="country"></param>
         private string GetNationalCallTextFromAPI(string pin, string country)
         {
-            // Returns an empty string on every failure, so callers cannot tell a failure from a
-            // text that is really empty.
+            // Returns null on every failure, so callers can tell a failure from a text that is
+            // really empty.
             try
             {
                 CCJsonConfig objCCJsonConfig = new CCJsonConfig();
 
                 var code = string.Empty;
-                var content = string.Empty;
+                string content = null;
 
                 var url = "https://api.dialin-service.example/text/" + country + "/national";
 
@@ -156,21 +162,20 @@ namespace PriveDex.BusinessLogic
                         Debug.DebugMessage(2, "Error in GetNationalCallTextFromAPI() : Deserialize error");
                     }
 
-                    // After a deserialize failure, content is still empty here, so an empty string
-                    // is returned.
+                    // After a deserialize failure, content is still null here, so null is returned.
                     return content;
                 }
                 else
                 {
                     Debug.DebugMessage(2, "Error in GetNationalCallTextFromAPI() : Object \"apiResponse\" is null");
-                    return string.Empty;
+                    return null;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.DebugMessage(2, "Error in GetNationalCallTextFromAPI() : " + ex.Message);
-                return string.Empty;
+                return null;
             }
         }
 
@@ -188,7 +193,7 @@ namespace PriveDex.BusinessLogic
 
 
                 var code = string.Empty;
-                var content = string.Empty;
+                string content = null;
 
                 var url = "https://api.dialin-service.example/text/" + country + "/international";
 
@@ -223,14 +228,14 @@ namespace PriveDex.BusinessLogic
                 else
                 {
                     Debug.DebugMessage(2, "Error in GetInternationalCallTextFromAPI() : Object \"apiResponse\" is null");
-                    return string.Empty;
+                    return null;
                 }
 
             }
             catch (Exception ex)
             {
                 Debug.DebugMessage(2, "Error in GetInternationalCallTextFromAPI() : " + ex.Message);
-                return string.Empty;
+                return null;
             }
         }
     }

@@ -57,8 +57,7 @@ namespace PriveDex.BusinessLogic
         {
             try
             {
-                // Every file in the folder is expected to have a "(dd-MM-yy)" date. A file without
-                // one throws and stops the loop, so later old files are not deleted.
+                // Files without a "(dd-MM-yy)" date in their name are skipped.
                 string[] files = System.IO.Directory.GetFiles(TracePath);
 
                 Array.Sort(files);
@@ -69,14 +68,15 @@ namespace PriveDex.BusinessLogic
                     string t = f.Replace(TracePath, "");
                     int istart = t.IndexOf("(") + 1;
                     int iend = t.IndexOf(")");
+                    if (istart == 0 || iend < istart) { continue; }
                     // For "Log (05-03-24).txt", istart points after "(" and the substring is
                     // "05-03-24".
                     string testdate = t.Substring(istart, iend - istart);
                     CultureInfo enUS = CultureInfo.InvariantCulture;
                     // A two-digit year is parsed with the invariant calendar's century rule. Files
                     // are deleted once they are more than 30 whole days old.
-                    DateTime testdateAsDT = DateTime.ParseExact(testdate, "dd-MM-yy", enUS);
-                    if ((DateTime.Now - testdateAsDT).Days > 30)
+                    DateTime testdateAsDT;
+                    if (DateTime.TryParseExact(testdate, "dd-MM-yy", enUS, DateTimeStyles.None, out testdateAsDT) && (DateTime.Now - testdateAsDT).Days > 30)
                     {
                         System.IO.File.Delete(f);
                     }
@@ -110,23 +110,23 @@ namespace PriveDex.BusinessLogic
 
                     case 2:
                         if (Globals.DebugMe) { MessageBox.Show(dbMessage, "PriveDexAddin", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); }
-                        // If InitialiseTrace has not run, myListener is null. The exception is
-                        // caught below and shown as a trace error box.
-                        if (Globals.DebugLevel > 1) { myListener.WriteLine(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + " -2- " + dbMessage); }
+                        // If InitialiseTrace has not run or failed, myListener is null and nothing
+                        // is written.
+                        if (Globals.DebugLevel > 1) { myListener?.WriteLine(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + " -2- " + dbMessage); }
                         break;
 
                     case 3:
 
                         if (Globals.DebugLevel > 2)
-                        { myListener.WriteLine(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + " -3- " + dbMessage); }
+                        { myListener?.WriteLine(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + " -3- " + dbMessage); }
                         break;
 
                     case 4:
-                        if (Globals.DebugLevel > 3) { myListener.WriteLine(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + " -4- " + dbMessage); }
+                        if (Globals.DebugLevel > 3) { myListener?.WriteLine(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + " -4- " + dbMessage); }
                         break;
                 }
                 // This runs for every level, even when nothing was written.
-                myListener.Flush();
+                myListener?.Flush();
             }
             catch (Exception ex)
             {

@@ -3,6 +3,7 @@ using Microsoft.Office.Interop.Outlook;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
+using Exception = System.Exception;
 
 namespace PriveDex.BusinessLogic
 {
@@ -105,6 +106,7 @@ namespace PriveDex.BusinessLogic
 
             string stage = "initial";
             AddressEntry AE = null;
+            ExchangeUser EU = null;
             try
             {
                 //Check for null
@@ -123,13 +125,16 @@ namespace PriveDex.BusinessLogic
                 AE = oRecip.AddressEntry;
 
                 stage = "GetExchangeUser";
+                // Null when the entry is not an Exchange user.
+                EU = AE.GetExchangeUser();
 
                 string res = null;
 
                 //Get the SMTP address
                 stage = "PrimarySmtpAddress";
-                // For Exchange users this can be an X.500 style address and not an SMTP address.
-                res = AE.Address;
+                // An Exchange user's own address is an X.500 one, so its primary SMTP address is
+                // taken.
+                res = EU != null ? EU.PrimarySmtpAddress : AE.Address;
                 return res;
             }
             catch (Exception ex)
@@ -140,6 +145,7 @@ namespace PriveDex.BusinessLogic
             finally
             {
                 //COM references
+                if (EU != null) { Marshal.ReleaseComObject(EU); }
                 if (AE != null) { Marshal.ReleaseComObject(AE); }
                 // The caller's recipient is released here, so the caller must not use it after
                 // this call.

@@ -96,6 +96,8 @@ namespace PriveDex.BusinessLogic
             {
                 Debug.DebugMessage(3, "WebRequestGet Error(WebException) : " + webex.Message);
                 Debug.DebugMessage(4, "WebResponse: " + (resp != null ? resp.ToString() : "null"));
+                // The error response is closed in the finally block too.
+                resp = webex.Response as HttpWebResponse;
 
                 Stream responseStream = null;
                 try
@@ -124,6 +126,12 @@ namespace PriveDex.BusinessLogic
             {
                 Debug.DebugMessage(2, "Error in WebRequestGet: " + ex.Message);
                 return null;
+            }
+            finally
+            {
+                // Closing the response closes its stream and frees the connection for the next
+                // request.
+                if (resp != null) { resp.Close(); }
             }
 
 

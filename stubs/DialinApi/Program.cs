@@ -1,5 +1,6 @@
 // Stand-in for the dial-in web service that APIManager calls. It serves a user's PIN and each
-// country's national and international dial-in texts from dialin.json. start.sh runs it.
+// country's national and international dial-in texts from dialin.json (DE has no international text,
+// which answers 404). start.sh runs it.
 using System.Text.Json;
 
 var countries = JsonSerializer.Deserialize<Dictionary<string, Country>>(

@@ -15,6 +15,12 @@ namespace Microsoft.Office.Interop.Outlook
         olMeeting = 1
     }
 
+    public enum OlBodyFormat
+    {
+        olFormatPlain = 1,
+        olFormatHTML = 2
+    }
+
     [ComImport, Guid("5C1D6A10-3B7E-4F21-9A6B-1D0E2F3A4B01")]
     public interface _Application
     {
@@ -47,6 +53,13 @@ namespace Microsoft.Office.Interop.Outlook
     public interface AddressEntry
     {
         string Address { get; }
+        ExchangeUser GetExchangeUser();
+    }
+
+    [ComImport, Guid("5C1D6A10-3B7E-4F21-9A6B-1D0E2F3A4B0B")]
+    public interface ExchangeUser
+    {
+        string PrimarySmtpAddress { get; }
     }
 
     [ComImport, Guid("5C1D6A10-3B7E-4F21-9A6B-1D0E2F3A4B06")]
@@ -81,5 +94,7 @@ namespace Microsoft.Office.Interop.Outlook
     {
         string Subject { get; set; }
         string Body { get; set; }
+        OlBodyFormat BodyFormat { get; }
+        string HTMLBody { get; set; }
     }
 }

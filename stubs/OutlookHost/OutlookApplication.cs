@@ -2,6 +2,8 @@
 // an Outlook object gives it as a COM object (see Com.cs).
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
 using AddinExpress.MSO;
 using Microsoft.Office.Interop.Outlook;
 
@@ -19,6 +21,10 @@ namespace OutlookHost
         }
 
         public string Version { get; }
+        /// <summary>
+        /// Whether the user's account is an Exchange account, whose address is an X.500 one.
+        /// </summary>
+        public bool Exchange { get; set; }
         public List<ADXAddinModule> Addins { get; } = new List<ADXAddinModule>();
         public List<Appointment> Calendar { get; } = new List<Appointment>();
 
@@ -61,7 +67,7 @@ namespace OutlookHost
         /// </summary>
         public Recipient CurrentUser
         {
-            get { return Com.Wrap<Recipient>(new OutlookUser()); }
+            get { return Com.Wrap<Recipient>(new OutlookUser(application.Exchange)); }
         }
 
         /// <summary>
@@ -88,8 +94,15 @@ namespace OutlookHost
         }
     }
 
-    public class OutlookUser : Recipient, AddressEntry
+    public class OutlookUser : Recipient, AddressEntry, ExchangeUser
     {
+        private readonly bool exchange;
+
+        public OutlookUser(bool exchange)
+        {
+            this.exchange = exchange;
+        }
+
         public string Name
         {
             get { return Environment.UserName; }
@@ -97,7 +110,20 @@ namespace OutlookHost
 
         public string Address
         {
+            get { return exchange ? "/o=PriveDex/ou=Exchange Administrative Group/cn=Recipients/cn=" + Environment.UserName : PrimarySmtpAddress; }
+        }
+
+        public string PrimarySmtpAddress
+        {
             get { return Environment.UserName + "@" + Environment.MachineName; }
+        }
+
+        /// <summary>
+        /// Null for an account that is not an Exchange one, as in Outlook.
+        /// </summary>
+        public ExchangeUser GetExchangeUser()
+        {
+            return exchange ? Com.Wrap<ExchangeUser>(this) : null;
         }
 
         public AddressEntry AddressEntry
@@ -116,7 +142,16 @@ namespace OutlookHost
         }
 
         public string Subject { get; set; } = "";
-        public string Body { get; set; } = "";
+        public virtual string Body { get; set; } = "";
+
+        /// <summary>
+        /// What the inspector's body box shows and edits.
+        /// </summary>
+        public virtual string Content
+        {
+            get { return Body; }
+            set { Body = value; }
+        }
 
         protected abstract ADXRibbons Ribbon { get; }
 
@@ -143,10 +178,42 @@ namespace OutlookHost
         }
     }
 
+    /// <summary>
+    /// A new mail is an HTML one, as in Outlook; its body box edits its HTML.
+    /// </summary>
     public class Mail : OutlookItem, MailItem
     {
         public Mail(OutlookApplication application) : base(application)
         {
+        }
+
+        public OlBodyFormat BodyFormat { get; set; } = OlBodyFormat.olFormatHTML;
+        public string HTMLBody { get; set; } = "<html><body></body></html>";
+
+        /// <summary>
+        /// The text of an HTML mail. A text set on it becomes its HTML, as in Outlook, and its
+        /// formatting is lost.
+        /// </summary>
+        public override string Body
+        {
+            get { return BodyFormat == OlBodyFormat.olFormatHTML ? WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(HTMLBody, "<br>|</p>", Environment.NewLine), "<[^>]*>", "")) : base.Body; }
+            set
+            {
+                base.Body = value;
+                HTMLBody = "<html><body>" + WebUtility.HtmlEncode(value).Replace(Environment.NewLine, "<br>") + "</body></html>";
+            }
+        }
+
+        public override string Content
+        {
+            get { return BodyFormat == OlBodyFormat.olFormatHTML ? HTMLBody : Body; }
+            set
+            {
+                if (BodyFormat == OlBodyFormat.olFormatHTML)
+                    HTMLBody = value;
+                else
+                    Body = value;
+            }
         }
 
         protected override ADXRibbons Ribbon

@@ -100,7 +100,7 @@ namespace OutlookHost
             Height = 400;
 
             subject.TextChanged += (sender, e) => item.Subject = subject.Text;
-            body.TextChanged += (sender, e) => item.Body = body.Text;
+            body.TextChanged += (sender, e) => item.Content = body.Text;
             Controls.Add(body);
             Controls.Add(subject);
             InspectorRibbon = Ribbon.Build(application.Addins, ribbon, ShowItem);
@@ -123,7 +123,7 @@ namespace OutlookHost
         private void ShowItem()
         {
             subject.Text = Item.Subject;
-            body.Text = Item.Body;
+            body.Text = Item.Content;
         }
     }
 }

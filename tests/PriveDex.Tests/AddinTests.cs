@@ -40,6 +40,10 @@ namespace PriveDex.Tests
             Assert.True(outlook.SettingsOpenedAtStart);
             Assert.Equal(Environment.UserName, Globals.OLCurrentUser);
             Assert.Equal(Environment.UserName + "@" + Environment.MachineName, Globals.OLCurrentUserEmail);
+            outlook.Application.Exchange = true;
+            Globals.LoadCurrentUser();
+            outlook.Application.Exchange = false;
+            Assert.Equal(Environment.UserName + "@" + Environment.MachineName, Globals.OLCurrentUserEmail);
             Assert.True(outlook.TimerStartedAtStart);
             Assert.False(bar.UseForRibbon);
             Assert.False(outlook.Explorer.CommandBar.Visible);
@@ -82,9 +86,14 @@ namespace PriveDex.Tests
 
             Click(outlook.Explorer.Home, "New Email");
             InspectorForm mail = System.Windows.Forms.Application.OpenForms.OfType<InspectorForm>().Last();
+            ((Mail)mail.Item).HTMLBody = "<html><body><p>Hello <b>team</b></p></body></html>";
             Click(mail.InspectorRibbon, ShippedBranding.internationalcalltext2007);
             Assert.Equal(ShippedBranding.emailtitle, mail.Item.Subject);
-            Assert.Equal("International 1" + Environment.NewLine, mail.Item.Body);
+            Assert.Equal("<html><body>International 1<br><p>Hello <b>team</b></p></body></html>", ((Mail)mail.Item).HTMLBody);
+            ((Mail)mail.Item).BodyFormat = OlBodyFormat.olFormatPlain;
+            mail.Item.Body = "Hello team";
+            Click(mail.InspectorRibbon, ShippedBranding.nationalcalltext2007);
+            Assert.Equal("National 1" + Environment.NewLine + "Hello team", mail.Item.Body);
 
             CloseAll<InspectorForm>();
             outlook.Component<ADXRibbonButton>(b => b.Caption == ShippedBranding.nationalcalltext2007).DoClick(null, false);

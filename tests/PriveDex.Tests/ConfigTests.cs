@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using PriveDex.BusinessLogic;
 using PriveDex.Models;
@@ -43,6 +46,26 @@ namespace PriveDex.Tests
             Assert.Contains("Branding file found", Log());
             Assert.False(File.Exists(Path.Combine(Globals.AppDataFilePath, "Logs", OldLog)));
             Assert.True(File.Exists(Path.Combine(Globals.AppDataFilePath, "Logs", RecentLog)));
+
+            // Without a listener, as when the trace could not be set up, a message shows no box.
+            FieldInfo listener = typeof(Debug).GetField("myListener", BindingFlags.NonPublic | BindingFlags.Static);
+            object traceListener = listener.GetValue(null);
+            int boxes = 0;
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes++;
+                    box.Close();
+                }
+            };
+            closer.Start();
+            listener.SetValue(null, null);
+            Debug.DebugMessage(3, "Detail");
+            listener.SetValue(null, traceListener);
+            closer.Stop();
+            Assert.Equal(0, boxes);
         }
     }
 }

@@ -78,11 +78,18 @@ namespace PriveDex.Tests
         }
 
         [Fact]
-        public void UnknownCountryIsReportedAsInvalidCountry()
+        public void UnknownCountryOrMissingCallTextIsReportedAndKeepsSettings()
         {
             APICallStatus status = new APIManager().GetUserPinAndCallDetails("anna@privedex.example", "XX");
             Assert.Equal("Invalid country, please contact helpdesk.", status.message);
             Assert.Equal(Color.Red, status.labelColor);
+
+            SaveSettings("anna@privedex.example");
+            string before = File.ReadAllText(Globals.AppDataFilePath + "userSettings.json");
+            status = new APIManager().GetUserPinAndCallDetails("dirk@privedex.example", "DE");
+            Assert.Equal("Error! Please contact helpdesk", status.message);
+            Assert.Equal(Color.Red, status.labelColor);
+            Assert.Equal(before, File.ReadAllText(Globals.AppDataFilePath + "userSettings.json"));
         }
 
         [Fact]
@@ -101,6 +108,37 @@ namespace PriveDex.Tests
             tick.Invoke(timer, new object[] { EventArgs.Empty });
             Assert.True(WaitFor(() => Log().Contains("no country or email present to call the API")));
             Assert.Null(new CCJsonConfig().RetriveUserSettings());
+        }
+
+        [Fact]
+        public void RepeatedRequestsToAKeepAliveServerAllGetTheirAnswer()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add(url);
+            server.Start();
+            Task.Run(() =>
+            {
+                while (server.IsListening)
+                {
+                    HttpListenerResponse response = server.GetContext().Response;
+                    response.ContentLength64 = 2;
+                    response.OutputStream.Write(Encoding.ASCII.GetBytes("ok"), 0, 2);
+                    response.Close();
+                }
+            });
+            try
+            {
+                for (int i = 0; i < 3; i++)
+                    Assert.Equal("ok", new WebAccess().WebRequestGet(url));
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
 
         [Fact]

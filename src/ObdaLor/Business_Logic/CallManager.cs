@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using Exception = System.Exception;
 
 namespace ObdaLor.Business_Logic
 {

@@ -15,21 +15,20 @@ namespace ObdaLor.Business_Logic
     /// </summary>
     internal class CallManager
     {
-        internal static void CreateCall(string callType)
+        internal static void CreateCall(string callText)
         {
-            MAPIFolder inboxFolder = null;
-            Items sent = null;
+            MAPIFolder calendarFolder = null;
+            Items calendarItems = null;
             AppointmentItem item = null;
-            MailItem mail = null;
             try
             {
                 // The default calendar is used, so the appointment lands in the user's main
                 // calendar.
-                inboxFolder = Globals.ObjNS.GetDefaultFolder(OlDefaultFolders.olFolderCalendar);
-                sent = inboxFolder.Items;
-                item = (AppointmentItem)sent.Add("IPM.Appointment");
+                calendarFolder = Globals.ObjNS.GetDefaultFolder(OlDefaultFolders.olFolderCalendar);
+                calendarItems = calendarFolder.Items;
+                item = (AppointmentItem)calendarItems.Add("IPM.Appointment");
                 item.Subject = GetCallSubjectJSON();
-                item.Body = GetBody(callType + Environment.NewLine);
+                item.Body = GetBody(callText + Environment.NewLine);
                 // Setting olMeeting makes it a meeting request with recipients, not a plain
                 // appointment.
                 item.MeetingStatus = OlMeetingStatus.olMeeting;                
@@ -43,38 +42,33 @@ namespace ObdaLor.Business_Logic
             }
             finally
             {
-                if (mail != null) { Marshal.ReleaseComObject(mail); }
                 if (item != null) { Marshal.ReleaseComObject(item); }
-                if (sent != null) { Marshal.ReleaseComObject(sent); }
-                if (inboxFolder != null) { Marshal.ReleaseComObject(inboxFolder); }
+                if (calendarItems != null) { Marshal.ReleaseComObject(calendarItems); }
+                if (calendarFolder != null) { Marshal.ReleaseComObject(calendarFolder); }
                 GC.Collect();
             }
 
         }
 
-        private static string GetBody(string callType)
+        private static string GetBody(string callText)
         {
-            string body = string.Empty;
-
-            body = body + callType;            
-
-            return body;
+            return callText;
         }
         public static string GetCallSubjectJSON()
         {
             try
             {
-                string condefault = string.Empty;
+                string subject = string.Empty;
                 // This is called again here so AppDataFilePath is set even if startup did not run
                 // it.
                 Globals.LoadGlobals();
                
                 CCJsonConfig objCCJsonConfig = new CCJsonConfig();                
-                Branding _userSettings = objCCJsonConfig.Retriveconfigdata();             
+                Branding branding = objCCJsonConfig.Retriveconfigdata();             
 
-                if (_userSettings != null)
+                if (branding != null)
                 {
-                   condefault = _userSettings.emailtitle;
+                   subject = branding.emailtitle;
                 }
                 else
                 {
@@ -82,7 +76,7 @@ namespace ObdaLor.Business_Logic
                 }
 
                 // Returns an empty subject when there is no branding file or it has no emailtitle.
-                return condefault;
+                return subject;
 
             }
             catch (Exception ex)

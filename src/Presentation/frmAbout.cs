@@ -122,11 +122,11 @@ namespace PriveDex.Presentation
 				// That blanks the control instead of keeping its designer text.
 				Globals.LoadGlobals();
 				var cCJsonConfig = new CCJsonConfig();
-				Branding userSettings = cCJsonConfig.Retriveconfigdata();
+				Branding branding = cCJsonConfig.Retriveconfigdata();
 
-				if (userSettings != null)
+				if (branding != null)
 				{
-					closebuttontext = userSettings.settingspagebutton;
+					closebuttontext = branding.settingspagebutton;
 				}
 				else
 				{
@@ -154,11 +154,11 @@ namespace PriveDex.Presentation
 
 				Globals.LoadGlobals();
 				var cCJsonConfig = new CCJsonConfig();
-				Branding userSettings = cCJsonConfig.Retriveconfigdata();
+				Branding branding = cCJsonConfig.Retriveconfigdata();
 
-				if (userSettings != null)
+				if (branding != null)
 				{
-					AboutPageTitleAbout = userSettings.aboutpagetitleabout;
+					AboutPageTitleAbout = branding.aboutpagetitleabout;
 				}
 				else
 				{
@@ -186,11 +186,11 @@ namespace PriveDex.Presentation
 
 				Globals.LoadGlobals();
 				var cCJsonConfig = new CCJsonConfig();
-				Branding userSettings = cCJsonConfig.Retriveconfigdata();
+				Branding branding = cCJsonConfig.Retriveconfigdata();
 
-				if (userSettings != null)
+				if (branding != null)
 				{
-					AboutPageTitleContact = userSettings.aboutpagetitlecontact;
+					AboutPageTitleContact = branding.aboutpagetitlecontact;
 				}
 				else
 				{
@@ -218,11 +218,11 @@ namespace PriveDex.Presentation
 
 				Globals.LoadGlobals();
 				var cCJsonConfig = new CCJsonConfig();
-				Branding userSettings = cCJsonConfig.Retriveconfigdata();
+				Branding branding = cCJsonConfig.Retriveconfigdata();
 
-				if (userSettings != null)
+				if (branding != null)
 				{
-					productName = userSettings.productnametext;
+					productName = branding.productnametext;
 				}
 				else
 				{
@@ -250,11 +250,11 @@ namespace PriveDex.Presentation
 
 				Globals.LoadGlobals();
 				var cCJsonConfig = new CCJsonConfig();
-				Branding userSettings = cCJsonConfig.Retriveconfigdata();
+				Branding branding = cCJsonConfig.Retriveconfigdata();
 
-				if (userSettings != null)
+				if (branding != null)
 				{
-					AboutPageText = userSettings.aboutpagetext;
+					AboutPageText = branding.aboutpagetext;
 				}
 				else
 				{
@@ -282,11 +282,11 @@ namespace PriveDex.Presentation
 
 				Globals.LoadGlobals();
 				var cCJsonConfig = new CCJsonConfig();
-				Branding userSettings = cCJsonConfig.Retriveconfigdata();
+				Branding branding = cCJsonConfig.Retriveconfigdata();
 
-				if (userSettings != null)
+				if (branding != null)
 				{
-					Abouttext = userSettings.abouttext;
+					Abouttext = branding.abouttext;
 				}
 				else
 				{
@@ -314,11 +314,11 @@ namespace PriveDex.Presentation
 
 				Globals.LoadGlobals();
 				var cCJsonConfig = new CCJsonConfig();
-				Branding userSettings = cCJsonConfig.Retriveconfigdata();
+				Branding branding = cCJsonConfig.Retriveconfigdata();
 
-				if (userSettings != null)
+				if (branding != null)
 				{
-					AboutPageContacts = userSettings.aboutpagecontacts;
+					AboutPageContacts = branding.aboutpagecontacts;
 				}
 				else
 				{
@@ -346,11 +346,11 @@ namespace PriveDex.Presentation
 
 				Globals.LoadGlobals();
 				var cCJsonConfig = new CCJsonConfig();
-				Branding userSettings = cCJsonConfig.Retriveconfigdata();
+				Branding branding = cCJsonConfig.Retriveconfigdata();
 
-				if (userSettings != null)
+				if (branding != null)
 				{
-					AboutPageSupportEmail = userSettings.aboutpagesupportemail;
+					AboutPageSupportEmail = branding.aboutpagesupportemail;
 				}
 				else
 				{
@@ -378,11 +378,11 @@ namespace PriveDex.Presentation
 
 				Globals.LoadGlobals();
 				var cCJsonConfig = new CCJsonConfig();
-				Branding userSettings = cCJsonConfig.Retriveconfigdata();
+				Branding branding = cCJsonConfig.Retriveconfigdata();
 
-				if (userSettings != null)
+				if (branding != null)
 				{
-					AboutPageWebAddress = userSettings.aboutpagesupportwebsite;
+					AboutPageWebAddress = branding.aboutpagesupportwebsite;
 				}
 				else
 				{

@@ -26,12 +26,9 @@ namespace PriveDex.BusinessLogic
                 APICallStatus apiResponse = new APICallStatus();
                 CCJsonConfig objCCJsonConfig = new CCJsonConfig();
 
-                var inputEmail = string.Empty;
-                inputEmail = email;
-
                 // The email is escaped, so a "/" or "?" in it stays part of the address. The country
                 // comes from the branding file.
-                var url = "https://api.dialin-service.example/pin/" + country + "/" + Uri.EscapeDataString(inputEmail);
+                var url = "https://api.dialin-service.example/pin/" + country + "/" + Uri.EscapeDataString(email);
 
                 var webResult = new WebAccess().WebRequestGet(url);
 
@@ -72,7 +69,7 @@ namespace PriveDex.BusinessLogic
                         }
 
                         UserSettings _userSettings = new UserSettings();
-                        _userSettings.email = inputEmail;
+                        _userSettings.email = email;
                         _userSettings.pin = pin;
                         _userSettings.contentNational = contentNational;
                         _userSettings.contentInternational = contentInternational;
@@ -129,8 +126,6 @@ namespace PriveDex.BusinessLogic
             // really empty.
             try
             {
-                CCJsonConfig objCCJsonConfig = new CCJsonConfig();
-
                 var code = string.Empty;
                 string content = null;
 
@@ -189,9 +184,6 @@ namespace PriveDex.BusinessLogic
             // Same flow as the national version, but it requests the "/international" text.
             try
             {
-                CCJsonConfig objCCJsonConfig = new CCJsonConfig();
-
-
                 var code = string.Empty;
                 string content = null;
 

@@ -188,7 +188,6 @@ namespace PriveDex
                 Globals.ObjOutlook = (Microsoft.Office.Interop.Outlook._Application)this.HostApplication;
                 Globals.ObjNS = Globals.ObjOutlook.GetNamespace("MAPI");
                 Globals.LoadCurrentUser();
-                string currentuseremail = Globals.OLCurrentUserEmail;
 
                 //Trigger Background actions like token fetch here
                 timer1.Start();
@@ -569,7 +568,7 @@ namespace PriveDex
                     APICallStatus apiStatus = api.GetUserPinAndCallDetails(email, country);
                     // Success is decided only by the status label colour being Green. Any other
                     // colour counts as failure.
-                    e.Result = ((apiStatus.labelColor == System.Drawing.Color.Green) ? true : false);
+                    e.Result = apiStatus.labelColor == System.Drawing.Color.Green;
                 }
                 else { Debug.DebugMessage(3, "no country or email present to call the API when outlook starts"); }
             }

@@ -19,7 +19,7 @@ namespace PriveDex.BusinessLogic
                 // CodeBase is a file URI, so LocalPath turns it into a normal path before the
                 // folder is taken.
                 Uri uri = new Uri(executingAssembly.CodeBase);
-                var folderpath = Path.GetDirectoryName(uri.LocalPath.ToString());
+                var folderpath = Path.GetDirectoryName(uri.LocalPath);
 
                 string commonapplicationdata_filepath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\PriveDex";
 
@@ -91,7 +91,7 @@ namespace PriveDex.BusinessLogic
                 // a PIN yet.
                 if (System.IO.File.Exists(localSettings))
                 {
-                    string json = System.IO.File.ReadAllText(Globals.AppDataFilePath + "userSettings.json");
+                    string json = System.IO.File.ReadAllText(localSettings);
                     UserSettings userSettings = JsonConvert.DeserializeObject<UserSettings>(json);
                     return userSettings;
                 }

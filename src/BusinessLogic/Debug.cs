@@ -72,11 +72,10 @@ namespace PriveDex.BusinessLogic
                     // For "Log (05-03-24).txt", istart points after "(" and the substring is
                     // "05-03-24".
                     string testdate = t.Substring(istart, iend - istart);
-                    CultureInfo enUS = CultureInfo.InvariantCulture;
                     // A two-digit year is parsed with the invariant calendar's century rule. Files
                     // are deleted once they are more than 30 whole days old.
                     DateTime testdateAsDT;
-                    if (DateTime.TryParseExact(testdate, "dd-MM-yy", enUS, DateTimeStyles.None, out testdateAsDT) && (DateTime.Now - testdateAsDT).Days > 30)
+                    if (DateTime.TryParseExact(testdate, "dd-MM-yy", CultureInfo.InvariantCulture, DateTimeStyles.None, out testdateAsDT) && (DateTime.Now - testdateAsDT).Days > 30)
                     {
                         System.IO.File.Delete(f);
                     }

@@ -28,8 +28,6 @@ namespace PriveDex.BusinessLogic
                 // The key header is sent on every request to the dial-in service.
                 req.Headers.Add("api_key", "YOUR_API_KEY");
 
-                Uri uri = new Uri(completeUrl);
-
                 req.Method = "GET";
      
                 // Turn on HTTP Keep-Alives
